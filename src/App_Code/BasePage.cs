@@ -1,0 +1,6 @@
+namespace FTWebControl
+{
+    public class BasePage : System.Web.UI.Page
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace LORVETRO.GenericBL
+{
+    public class UserInfo
+    {
+        public string OFConString { get; set; }
+    }
+}
