@@ -8,9 +8,10 @@ cd "$(dirname "$0")"
 rm -f run/fastcgi.pid
 [ "$1" != stop ] || exit 0
 
-dpkg -s mono-fastcgi-server4 nginx-light postgresql odbc-postgresql unixodbc curl > /dev/null 2>&1 || {
+PACKAGES="mono-fastcgi-server4 nginx-light postgresql odbc-postgresql unixodbc curl"
+dpkg -s $PACKAGES > /dev/null 2>&1 || {
     apt-get update
-    DEBIAN_FRONTEND=noninteractive apt-get install -y mono-fastcgi-server4 nginx-light postgresql odbc-postgresql unixodbc curl
+    DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES
 }
 
 service postgresql start

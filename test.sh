@@ -31,7 +31,7 @@ check() {
         else grep -Eq -- "$strPattern" "$PAGE" || strResult=failed; fi
     done
     [ $strResult = passed ] && PASSED=$((PASSED + 1)) || FAILED=$((FAILED + 1))
-    echo "$strResult: $strName";
+    echo "$strResult: $strName"
 }
 
 sql "DELETE FROM AuctionStatus; INSERT INTO AuctionStatus VALUES (1, 6, 0, 1, 1), (1, 3, 0, 0, 2),

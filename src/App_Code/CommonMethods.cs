@@ -12,11 +12,12 @@ namespace LORVETRO.TradingBL
             dtExchange.Columns.Add("SegmentId", typeof(int));
             foreach (string strExchange in exchangesAllowed.Split(','))
             {
-                if (strExchange.Trim() == "NSE")
+                string strName = strExchange.Trim();
+                if (strName == "NSE")
                 {
                     dtExchange.Rows.Add("NSE", 1);
                 }
-                else if (strExchange.Trim() == "BSE")
+                else if (strName == "BSE")
                 {
                     dtExchange.Rows.Add("BSE", 3);
                 }
