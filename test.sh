@@ -46,6 +46,9 @@ check 'BSE statuses on Submit' 'id="tdAUCBIStatus">Open<' 'id="tdAUCBISessionNo"
     'id="tdAUCSOSessionNo">22<' 'id="tdAUCTBIStatus">Open<' 'id="tdAUCTBISessionNo">23<' 'id="tdAUCTSOStatus">Close<' \
     'id="tdAUCTSOSessionNo">24<' 'id="dvEQ" style="display:none"' '!id="dvCommodity" style="display:none"'
 
+signin 'LoginMode=1&ExchangesAllowed=BSE'
+check 'BSE panel on first load' 'id="tdAUCBIStatus">Open<' 'id="dvEQ" style="display:none"' '!id="dvCommodity" style="display:none"'
+
 sql 'DELETE FROM AuctionStatus WHERE nSegmentId = 3'
 submit 3
 check 'BSE cells blank without rows' 'id="tdAUCBIStatus">&nbsp<' 'id="tdAUCBISessionNo">&nbsp<' 'id="tdAUCSOStatus">&nbsp<' \

@@ -53,7 +53,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
             }
             else
             {
-                if (selEx.SelectedValue == "NSE")
+                if (selEx.SelectedItem != null && selEx.SelectedItem.Text != "NSE")
                 {
                     dvCommodity.Attributes.Add("style", "display");
                     dvEQ.Attributes.Add("style", "display:none");
