@@ -14,6 +14,8 @@ dpkg -s $PACKAGES > /dev/null 2>&1 || {
     DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES
 }
 
+# A socket lock left behind by a server that is no longer running stops PostgreSQL's start.
+service postgresql status > /dev/null || rm -f /var/run/postgresql/.s.PGSQL.*.lock
 service postgresql start
 su postgres -c "psql -tAc \"SELECT 1 FROM pg_roles WHERE rolname = 'lorvetro'\"" | grep -q 1 ||
     su postgres -c "psql -qc \"CREATE ROLE lorvetro LOGIN PASSWORD 'lorvetro'\""
