@@ -85,7 +85,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
         try
         {
             objUser = SessionManager.GetLoggedinUser;
-            string mktStatus = string.Empty, sessionId = string.Empty, sessionyypeId = string.Empty;
+            string mktStatus = string.Empty, sessionId = string.Empty, sessionTypeId = string.Empty;
             if (objUser.LoginMode == 1)
             {
                 DataSet dsAuctionStatus = CommonMethods.GetAuctionStatus(SessionManager.GetLoggedinUser.UserInfo.OFConString, Convert.ToInt32(selEx.SelectedValue));
@@ -98,7 +98,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
                         {
                             mktStatus = dsAuctionStatus.Tables[0].Rows[i]["nMarketStatus"].ToString();
                             sessionId = dsAuctionStatus.Tables[0].Rows[i]["nSessionId"].ToString();
-                            sessionyypeId = dsAuctionStatus.Tables[0].Rows[i]["nMarketType"].ToString().Trim();
+                            sessionTypeId = dsAuctionStatus.Tables[0].Rows[i]["nMarketType"].ToString().Trim();
                             if (sessionId == "6")
                             {
                                 if (mktStatus == "1")
@@ -139,9 +139,9 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
                             {
                                 mktStatus = dsAuctionStatus.Tables[0].Rows[i]["nMarketStatus"].ToString().Trim();
                                 sessionId = dsAuctionStatus.Tables[0].Rows[i]["nSessionId"].ToString().Trim();
-                                sessionyypeId = dsAuctionStatus.Tables[0].Rows[i]["nSessionType"].ToString().Trim();
+                                sessionTypeId = dsAuctionStatus.Tables[0].Rows[i]["nSessionType"].ToString().Trim();
 
-                                if (sessionyypeId == "8")
+                                if (sessionTypeId == "8")
                                 {
                                     if (mktStatus == "1")
                                     {
@@ -154,7 +154,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
 
                                     tdAUCBISessionNo.InnerText = sessionId;
                                 }
-                                else if (sessionyypeId == "9")
+                                else if (sessionTypeId == "9")
                                 {
                                     if (mktStatus == "1")
                                     {
@@ -167,7 +167,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
 
                                     tdAUCSOSessionNo.InnerText = sessionId;
                                 }
-                                else if (sessionyypeId == "10")
+                                else if (sessionTypeId == "10")
                                 {
                                     if (mktStatus == "1")
                                     {
@@ -181,7 +181,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
                                     tdAUCTBISessionNo.InnerText = sessionId;
                                 }
 
-                                else if (sessionyypeId == "11")
+                                else if (sessionTypeId == "11")
                                 {
                                     if (mktStatus == "1")
                                     {
