@@ -39,7 +39,7 @@ sql "DELETE FROM AuctionStatus; INSERT INTO AuctionStatus VALUES (1, 6, 0, 1, 1)
 
 signin 'LoginMode=1&ExchangesAllowed=NSE,BSE,MCX'
 check 'NSE statuses on first load' '<option selected="selected" value="1">NSE</option> *<option value="3">BSE</option> *</select>' \
-    'id="tdNSESPOSStatus">Open<' 'id="td1">6<' 'id="tdNSEAUCStatus">Close<' 'id="tdNSEAUCSessionNo">3<' '!onchange'
+    'id="tdNSESPOSStatus">Open<' 'id="tdNSESPOSSessionNo">6<' 'id="tdNSEAUCStatus">Close<' 'id="tdNSEAUCSessionNo">3<' '!onchange'
 
 submit 3
 check 'BSE statuses on Submit' 'id="tdAUCBIStatus">Open<' 'id="tdAUCBISessionNo">21<' 'id="tdAUCSOStatus">Close<' \

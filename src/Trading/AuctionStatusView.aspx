@@ -22,7 +22,7 @@
             <div id="dvEQ" runat="server">
                 <table>
                     <tr><th>Session</th><th>Status</th><th>Session No</th></tr>
-                    <tr><td>Special Pre-Open</td><td id="tdNSESPOSStatus" runat="server"></td><td id="td1" runat="server"></td></tr>
+                    <tr><td>Special Pre-Open</td><td id="tdNSESPOSStatus" runat="server"></td><td id="tdNSESPOSSessionNo" runat="server"></td></tr>
                     <tr><td>Auction</td><td id="tdNSEAUCStatus" runat="server"></td><td id="tdNSEAUCSessionNo" runat="server"></td></tr>
                 </table>
             </div>

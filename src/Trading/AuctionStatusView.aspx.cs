@@ -110,7 +110,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
                                     tdNSESPOSStatus.InnerText = "Close";
                                 }
 
-                                td1.InnerText = sessionId;
+                                tdNSESPOSSessionNo.InnerText = sessionId;
                             }
                             else
                             {
