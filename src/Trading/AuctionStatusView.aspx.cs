@@ -215,7 +215,7 @@ public partial class Trading_AuctionStatusView : BasePage, System.Web.SessionSta
         }
         catch (Exception ex)
         {
-            ErrorLog.WriteLog("AuctionStatusView.aspx", "FillAuctionStatus", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex); ;
+            ErrorLog.WriteLog("AuctionStatusView.aspx", "FillAuctionStatus", GenericConfigManager.EXCEPTION_STACKTRACE_STATUS, ex);
         }
     }
 
